@@ -1,0 +1,9 @@
+// Stand-in for Unity UI: a Text label holds its string; nothing is drawn.
+using UnityEngine;
+
+namespace UnityEngine.UI {
+
+	public class Text : MonoBehaviour {
+		public string text { get; set; }
+	}
+}
