@@ -83,6 +83,12 @@ public class LevelManagerTests {
 	}
 
 	[Fact]
+	public void TimeAttackShowsItsScoreCanvas(){
+		player.Run("zaman");
+		Assert.True(level.canvastimeattackpuan.activeSelf);
+	}
+
+	[Fact]
 	public void SingleBallEndsWhenTheBallIsShot(){
 		player.Run("tektop");
 		Assert.False(level.menu2.activeSelf);
@@ -91,10 +97,31 @@ public class LevelManagerTests {
 	}
 
 	[Fact]
+	public void ArcadeGoesOnAtOneBallAndEndsAtZero(){
+		player.Run("arcade");
+		player.Run("balls 1");
+		Assert.False(level.menu2.activeSelf);
+		player.Run("balls 0");
+		Assert.True(level.menu2.activeSelf);
+		Assert.Equal("0", level.topsayisi.text);
+	}
+
+	[Fact]
 	public void SuccessRateIsGoalsPerHundredShots(){
 		player.Run("arcade");
 		player.Run("shots 3 2");
 		Assert.Equal("66", level.basarioranitext.text);
+	}
+
+	[Fact]
+	public void NextLevelZeroesBothCounters(){
+		player.Run("challange");
+		player.Run("shots 3 2");
+		player.Run("nextlevelbutton");
+		Assert.Equal(0, LevelManager.sutSayisi);
+		Assert.Equal(0, LevelManager.golSayisi);
+		player.Run("shots 2 2");
+		Assert.Equal("100", level.basarioranitext.text);
 	}
 
 	[Fact]

@@ -177,6 +177,7 @@ public class LevelManager : MonoBehaviour {
 			canvasarcade.SetActive(false);
 			canvaszaman.SetActive(true);
 			canvastektop.SetActive(false);
+			canvastimeattackpuan.SetActive(true);
 		}
 
 		if(tektop){
@@ -296,9 +297,8 @@ public class LevelManager : MonoBehaviour {
 		//Arcade Mode
 		if(arcade){
 			topsayisi.text = string.Empty+top;
-			// Ends only below zero, so the 10 balls set in Start run out at -1. Single-ball mode
-			// ends at zero instead.
-			if(top < 0 && !oyunbitti){
+			// Ends when the 10 balls set in Start run out at zero, as single-ball mode does.
+			if(top <= 0 && !oyunbitti){
 				audio.PlayOneShot(duduk, 0.7f);
 				oyunbitti = true;
 				sutsayisiObj.SetActive(true);
@@ -370,8 +370,8 @@ public class LevelManager : MonoBehaviour {
 		canvaszaman.SetActive(false);
 		canvastektop.SetActive(false);
 		failbildir.SetActive(false);
-		// Only the goal count is reset, so the shot count and success rate run across levels in
-		// this scene.
+		// Both counts are reset, as in Start, so the success rate is this level's.
+		sutSayisi = 0;
 		golSayisi = 0;
 	}
 
