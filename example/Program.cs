@@ -68,7 +68,7 @@ public class Player {
 				LevelManager.top = int.Parse(words[1]);
 			}else if(words.Length == 3 && words[0] == "pref"){
 				PlayerPrefs.SetInt(words[1], int.Parse(words[2]));
-			}else if(line.Trim() == "adready"){
+			}else if(words.Length == 1 && words[0] == "adready"){
 				Advertisement.ready = true;
 			}else{
 				throw new FormatException();
