@@ -1,5 +1,4 @@
 // Stand-in for Unity UI: a Text label holds its string; nothing is drawn.
-using UnityEngine;
 
 namespace UnityEngine.UI {
 
